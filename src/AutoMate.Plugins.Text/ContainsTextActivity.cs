@@ -1,0 +1,72 @@
+namespace AutoMate.Plugins.Text.Activities.Text
+{
+    using AutoMate.Plugins.Text.Binders.Text;
+    using AutoMate.Resources.Plugins.Text;
+    using AutoMate.Plugins.Text.Actions;
+    using AutoMate.Plugins;
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.Versioning;
+    using System.Text;
+
+    [Activity(BinderType=typeof(ContainsTextBinder), Id="contains_text", Type=ActivityType.Condition, ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=0xf4e5f, KeywordsResource="KeywordsConditionalContainsText", LabelResource="LabelConditionalContainsText", ResourceClass=typeof(R), TitleResource="TitleConditionalContainsText", CategoryResource="CategoryNameText")]
+    public class ContainsTextActivity : ActivityInfo
+    {
+        public override void DescribeStep(DescribeStepArgs args)
+        {
+            ContainsTextBinder binder = args.Binder as ContainsTextBinder;
+            StringBuilder builder = args.Builder;
+            string str = string.Empty;
+            if (binder.IsCaseSensitive)
+            {
+                str = " " + R.ActivitySDTextContainsTextCaseSensitive;
+            }
+            switch (binder.Action)
+            {
+                case TextSearch.NotContains:
+                    if (!binder.IsRegularExpression)
+                    {
+                        builder.Append(string.Format(R.ActivitySDTextContainsTextNotStringFormat, binder.ContentText, binder.SearchText, str));
+                    }
+                    else
+                    {
+                        builder.Append(string.Format(R.ActivitySDTextContainsTextNotRegexStringFormat, binder.ContentText, binder.SearchText, str));
+                    }
+                    break;
+
+                case TextSearch.Start:
+                    if (binder.IsRegularExpression)
+                    {
+                        builder.Append(string.Format(R.ActivitySDTextstartTextNotRegexStringFormat, binder.ContentText, binder.SearchText, str));
+                    }
+                    else
+                    {
+                        builder.Append(string.Format(R.ActivitySDTextstartTextNotStringFormat, binder.ContentText, binder.SearchText, str));
+                    }
+                    break;
+
+                case TextSearch.End:
+                    if (binder.IsRegularExpression)
+                    {
+                        builder.Append(string.Format(R.ActivitySDTextendTextNotRegexStringFormat, binder.ContentText, binder.SearchText, str));
+                    }
+                    else
+                    {
+                        builder.Append(string.Format(R.ActivitySDTextEndTextNotStringFormat, binder.ContentText, binder.SearchText, str));
+                    }
+                    break;
+
+                default:
+                    if (!binder.IsRegularExpression)
+                    {
+                        builder.Append(string.Format(R.ActivitySDTextContainsTextStringFormat, binder.ContentText, binder.SearchText, str));
+                    }
+                    else
+                    {
+                        builder.Append(string.Format(R.ActivitySDTextContainsTextRegexStringFormat, binder.ContentText, binder.SearchText, str));
+                    }
+                    break;
+            }
+        }
+    }
+}

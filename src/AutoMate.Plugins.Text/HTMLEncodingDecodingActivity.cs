@@ -1,0 +1,31 @@
+namespace AutoMate.Plugins.Text.Activities.Text
+{
+    using AutoMate.Plugins.Text.Binders.Text;
+    using AutoMate.Resources.Plugins.Text;
+    using AutoMate.Plugins.Text.Actions;
+    using AutoMate.Plugins;
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.Versioning;
+    using System.Text;
+
+    [Activity(BinderType=typeof(HTMLEncodeDecodeBinder), BelongsTo=typeof(TextAction), Id="html_encode_decode", EvaluateDefaultAttribute=false, DefaultAttribute="TEXT"), ActivityMetadata(HelpId=0xf5827, KeywordsResource="KeywordsTextHTMLEncodingDecoding", CategoryResource="CategoryEncodeDecode", LabelResource="ActivityLabelHTMLEncodingDecoding", ResourceClass=typeof(R), TitleResource="ActivityTitleHTMLEncodingDecoding"), LegacyActivity(ActionTag="amwebtext")]
+    public class HTMLEncodingDecodingActivity : ActivityInfo
+    {
+        public override void DescribeStep(DescribeStepArgs args)
+        {
+            HTMLEncodeDecodeBinder binder = args.Binder as HTMLEncodeDecodeBinder;
+            StringBuilder builder = args.Builder;
+            switch (binder.Action)
+            {
+                case EncodingAction.Decode:
+                    builder.AppendFormat(string.Format(R.ActivitySDTextDEcodingHTMLStringFormat, binder.ContentText, binder.ResultVariable), new object[0]);
+                    break;
+
+                default:
+                    builder.AppendFormat(string.Format(R.ActivitySDTextEncodingHTMLStringFormat, binder.ContentText, binder.ResultVariable), new object[0]);
+                    break;
+            }
+        }
+    }
+}
