@@ -19,11 +19,11 @@ namespace AutoMate.Plugins.Text.Activities.Text
             switch (binder.Action)
             {
                 case EncodingAction.Decode:
-                    builder.AppendFormat(string.Format(R.ActivitySDTextDEcodingHTMLStringFormat, binder.ContentText, binder.ResultVariable), new object[0]);
+                    builder.Append(string.Format(R.ActivitySDTextDEcodingHTMLStringFormat, binder.ContentText, binder.ResultVariable));
                     break;
 
                 default:
-                    builder.AppendFormat(string.Format(R.ActivitySDTextEncodingHTMLStringFormat, binder.ContentText, binder.ResultVariable), new object[0]);
+                    builder.Append(string.Format(R.ActivitySDTextEncodingHTMLStringFormat, binder.ContentText, binder.ResultVariable));
                     break;
             }
         }

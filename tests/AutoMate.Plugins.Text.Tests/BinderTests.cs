@@ -119,6 +119,17 @@ namespace AutoMate.Plugins.Text.Tests
         }
 
         [Theory]
+        [InlineData(typeof(HTMLEncodeDecodeBinder))]
+        [InlineData(typeof(URLEncodeDecodeBinder))]
+        public void EncodeDecodeRFilterNamesTheMissingAttribute(Type binderType)
+        {
+            dynamic binder = Activator.CreateInstance(binderType);
+            Assert.Equal("x", binder.RFilter("x", "Text"));
+            Assert.Equal("TEXT", Assert.Throws<MissingRequiredParameterException>(() => binder.RFilter("", "Text")).Parameter);
+            Assert.Equal("RESULTVARIABLE", Assert.Throws<MissingRequiredParameterException>(() => binder.RFilter(" ", "ResultVariable")).Parameter);
+        }
+
+        [Theory]
         [InlineData("", DelimiterType.Comma, null, "")]
         [InlineData("DELIMITER=\"comma\"", DelimiterType.Comma, null, "")]
         [InlineData("DELIMITER=\"new_line\"", DelimiterType.NewLine, null, "DELIMITER=\"new_line\" ")]

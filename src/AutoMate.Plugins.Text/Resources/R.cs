@@ -108,6 +108,7 @@ namespace AutoMate.Resources.Plugins.Text
         // Pad: {0} the text, {1} the padding
         public const string ActivitySDTextPadTextBeginStringFormat = "Pad \"{0}\" with \"{1}\" at the beginning";
         public const string ActivitySDTextPadTextBothStringFormat = "Pad \"{0}\" with \"{1}\" at both ends";
+        public const string ActivitySDTextPadTextEndStringFormat = "Pad \"{0}\" with \"{1}\" at the end";
         public const string ActivitySDTextPadLengthTimesStringFormat = "{0} times";
         public const string ActivitySDTextPadLengthTotalStringFormat = "to a length of {0}";
 

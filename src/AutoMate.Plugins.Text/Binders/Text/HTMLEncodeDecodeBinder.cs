@@ -112,5 +112,10 @@ namespace AutoMate.Plugins.Text.Binders.Text
             p.Set("RESULTVARIABLE", ResultVariable);
         }
         #endregion
+
+        #region Params
+        private const string ParamText = "TEXT";
+        private const string ParamResultVariable = "RESULTVARIABLE";
+        #endregion
     }
 }

@@ -35,7 +35,7 @@ namespace AutoMate.Plugins.Text.Activities.Text
 			switch (bindObj.LocationMode)
 			{
 				case PadLocationMode.End:
-					sb.Append(string.Format(R.ActivitySDTextInsertTextEndStringFormat, 
+					sb.Append(string.Format(R.ActivitySDTextPadTextEndStringFormat, 
 						bindObj.ContentText, bindObj.PadString));
 					break;
 				case PadLocationMode.Both:
