@@ -48,6 +48,7 @@ namespace AutoMate.Plugins.Text.Tests
         /// <summary>
         /// Each required value the runtime reads (a binder's R-property) throws when its attribute is empty,
         /// naming the attribute the binder loads it from; a number is read as an int.
+        /// An empty replacement is allowed: replacing with nothing removes the text found.
         /// </summary>
         [Fact]
         public void RequiredValuesNameTheirAttributeWhenEmpty()
@@ -69,7 +70,8 @@ namespace AutoMate.Plugins.Text.Tests
                 Assert.Equal(property.PropertyType == typeof(int) ? 7 : (object)"7", value);
             }
             Assert.Equal(45, required.Count);
-            Assert.Equal(36, named);
+            Assert.Equal(35, named);
+            Assert.Equal("", ((ReplaceBinder)Load(typeof(ReplaceBinder), "<AMTEXT REPLACE=\"\" />")).RReplaceText);
         }
 
         [Fact]
@@ -106,6 +108,8 @@ namespace AutoMate.Plugins.Text.Tests
         {
             dynamic binder = Load(binderType, "<AMWEBTEXT TEXT=\"ab&#xD;&#xA;cd\" />");
             Assert.Equal("ab", binder.Text);
+            Assert.Equal("ab", ((dynamic)Load(binderType, "<AMWEBTEXT TEXT=\"ab&#xA;cd\" />")).Text);
+            Assert.Equal("", ((dynamic)Load(binderType, "<AMWEBTEXT TEXT=\"&#xA;cd\" />")).Text);
         }
 
         [Theory]

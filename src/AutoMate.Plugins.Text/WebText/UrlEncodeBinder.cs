@@ -53,7 +53,7 @@ namespace AutoMate.Plugins.Text.Binders.WebText
 
             string LoadText = p.GetString(ParamText);
             if (LoadText.Contains("\n"))
-                LoadText = LoadText.Substring(0, LoadText.IndexOf("\n") - 1);
+                LoadText = LoadText.Substring(0, LoadText.IndexOf("\n")).TrimEnd('\r');
             this.Text = LoadText;
             this.Result = p.GetString(ParamResult);
         }

@@ -56,7 +56,7 @@ namespace AutoMate.Plugins.Text.Actions
                 R.TextFindInvalid));
             exceptions.Add(new ActivityException(TextError.IndextoStartInvalid,
                 R.IndextoStartInvalid));
-            exceptions.Add(new ActivityException(TextError.TextFindInvalid,
+            exceptions.Add(new ActivityException(TextError.DateTimeFormateInvalid,
                 R.DateTimeFormateInvalid));
         }
 

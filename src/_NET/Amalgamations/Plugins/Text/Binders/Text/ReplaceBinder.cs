@@ -127,7 +127,7 @@ namespace AutoMate.Plugins.Text.Binders.Text
         {
             get
             {
-                if (String.IsNullOrEmpty(ReplaceText)) throw new MissingRequiredParameterException("REPLACE");
+                if (ReplaceText == null) throw new MissingRequiredParameterException("REPLACE");
                 return ReplaceText;
             }
         }
