@@ -4,12 +4,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
     using AutoMate.Resources.Plugins.Text;
     using AutoMate.Plugins.Text.Actions;
     using AutoMate.Plugins;
-    using System;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Versioning;
     using System.Text;
 
-    [Activity(BinderType=typeof(ContainsTextBinder), Id="contains_text", Type=ActivityType.Condition, ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=0xf4e5f, KeywordsResource="KeywordsConditionalContainsText", LabelResource="LabelConditionalContainsText", ResourceClass=typeof(R), TitleResource="TitleConditionalContainsText", CategoryResource="CategoryNameText")]
+    [Activity(BinderType=typeof(ContainsTextBinder), Id="contains_text", Type=ActivityType.Condition, ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=1003103, KeywordsResource="KeywordsConditionalContainsText", LabelResource="LabelConditionalContainsText", ResourceClass=typeof(R), TitleResource="TitleConditionalContainsText", CategoryResource="CategoryNameText")]
     public class ContainsTextActivity : ActivityInfo
     {
         public override void DescribeStep(DescribeStepArgs args)

@@ -4,12 +4,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
     using AutoMate.Resources.Plugins.Text;
     using AutoMate.Plugins.Text.Actions;
     using AutoMate.Plugins;
-    using System;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Versioning;
     using System.Text;
 
-    [Activity(BinderType=typeof(EncodingBase64Binder), BelongsTo=typeof(TextAction), Id="Encryption_Base64", EvaluateDefaultAttribute=false, DefaultAttribute="TEXT"), ActivityMetadata(HelpId=0xf5821, KeywordsResource="KeywordsTextEncryptionBase64", CategoryResource="CategoryEncodeDecode", LabelResource="ActivityLabelTextEncodingBase64", ResourceClass=typeof(R), TitleResource="ActivityTitleTextEncodingBase64")]
+    [Activity(BinderType=typeof(EncodingBase64Binder), BelongsTo=typeof(TextAction), Id="Encryption_Base64", EvaluateDefaultAttribute=false, DefaultAttribute="TEXT"), ActivityMetadata(HelpId=1005601, KeywordsResource="KeywordsTextEncryptionBase64", CategoryResource="CategoryEncodeDecode", LabelResource="ActivityLabelTextEncodingBase64", ResourceClass=typeof(R), TitleResource="ActivityTitleTextEncodingBase64")]
     public class EncodingBase64Activity : ActivityInfo
     {
         public override void DescribeStep(DescribeStepArgs args)

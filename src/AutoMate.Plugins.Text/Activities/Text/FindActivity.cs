@@ -4,11 +4,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
     using AutoMate.Resources.Plugins.Text;
     using AutoMate.Plugins.Text.Actions;
     using AutoMate.Plugins;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Versioning;
     using System.Text;
 
-    [Activity(BinderType=typeof(FindBinder), BelongsTo=typeof(TextAction), Id="find", ExpandRuntimeAttributes=false), LegacyActivity(ActionTag="AMFINDTEXT"), ActivityMetadata(HelpId=0xf5823, KeywordsResource="KeywordsTextFind", CategoryResource="CategoryNameText", LabelResource="ActivityLabelTextFind", ResourceClass=typeof(R), TitleResource="ActivityTitleTextFind")]
+    [Activity(BinderType=typeof(FindBinder), BelongsTo=typeof(TextAction), Id="find", ExpandRuntimeAttributes=false), LegacyActivity(ActionTag="AMFINDTEXT"), ActivityMetadata(HelpId=1005603, KeywordsResource="KeywordsTextFind", CategoryResource="CategoryNameText", LabelResource="ActivityLabelTextFind", ResourceClass=typeof(R), TitleResource="ActivityTitleTextFind")]
     public class FindActivity : ActivityInfo
     {
         public override void DescribeStep(DescribeStepArgs args)

@@ -4,11 +4,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
     using AutoMate.Resources.Plugins.Text;
     using AutoMate.Plugins.Text.Actions;
     using AutoMate.Plugins;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Versioning;
     using System.Text;
 
-    [Activity(BinderType=typeof(FormatDateTimeBinder), BelongsTo=typeof(TextAction), Id="format_datetime"), LegacyActivity(ActionTag="AMTEXTFORMATDATETIME"), ActivityMetadata(HelpId=0xf5824, KeywordsResource="KeywordsTextFormatDateTime", CategoryResource="CategoryFormat", LabelResource="ActivityLabelTextFormatDateTime", ResourceClass=typeof(R), TitleResource="ActivityTitleTextFormatDateTime")]
+    [Activity(BinderType=typeof(FormatDateTimeBinder), BelongsTo=typeof(TextAction), Id="format_datetime"), LegacyActivity(ActionTag="AMTEXTFORMATDATETIME"), ActivityMetadata(HelpId=1005604, KeywordsResource="KeywordsTextFormatDateTime", CategoryResource="CategoryFormat", LabelResource="ActivityLabelTextFormatDateTime", ResourceClass=typeof(R), TitleResource="ActivityTitleTextFormatDateTime")]
     public class FormatDateTimeActivity : ActivityInfo
     {
         public override void DescribeStep(DescribeStepArgs args)

@@ -4,11 +4,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
     using AutoMate.Resources.Plugins.Text;
     using AutoMate.Plugins.Text.Actions;
     using AutoMate.Plugins;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Versioning;
     using System.Text;
 
-    [Activity(BinderType=typeof(GetSubstringBinder), BelongsTo=typeof(TextAction), Id="get_substring", ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=0xf5826, KeywordsResource="KeywordsTextGetSubstring", CategoryResource="CategoryNameText", LabelResource="ActivityLabelTextGetSubstring", ResourceClass=typeof(R), TitleResource="ActivityTitleTextGetSubstring"), LegacyActivity(ActionTag="AMTEXTGETSUBTEXT")]
+    [Activity(BinderType=typeof(GetSubstringBinder), BelongsTo=typeof(TextAction), Id="get_substring", ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=1005606, KeywordsResource="KeywordsTextGetSubstring", CategoryResource="CategoryNameText", LabelResource="ActivityLabelTextGetSubstring", ResourceClass=typeof(R), TitleResource="ActivityTitleTextGetSubstring"), LegacyActivity(ActionTag="AMTEXTGETSUBTEXT")]
     public class GetSubstringActivity : ActivityInfo
     {
         public override void DescribeStep(DescribeStepArgs args)

@@ -4,12 +4,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
     using AutoMate.Resources.Plugins.Text;
     using AutoMate.Plugins.Text.Actions;
     using AutoMate.Plugins;
-    using System;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Versioning;
     using System.Text;
 
-    [Activity(BinderType=typeof(HTMLEncodeDecodeBinder), BelongsTo=typeof(TextAction), Id="html_encode_decode", EvaluateDefaultAttribute=false, DefaultAttribute="TEXT"), ActivityMetadata(HelpId=0xf5827, KeywordsResource="KeywordsTextHTMLEncodingDecoding", CategoryResource="CategoryEncodeDecode", LabelResource="ActivityLabelHTMLEncodingDecoding", ResourceClass=typeof(R), TitleResource="ActivityTitleHTMLEncodingDecoding"), LegacyActivity(ActionTag="amwebtext")]
+    [Activity(BinderType=typeof(HTMLEncodeDecodeBinder), BelongsTo=typeof(TextAction), Id="html_encode_decode", EvaluateDefaultAttribute=false, DefaultAttribute="TEXT"), ActivityMetadata(HelpId=1005607, KeywordsResource="KeywordsTextHTMLEncodingDecoding", CategoryResource="CategoryEncodeDecode", LabelResource="ActivityLabelHTMLEncodingDecoding", ResourceClass=typeof(R), TitleResource="ActivityTitleHTMLEncodingDecoding"), LegacyActivity(ActionTag="amwebtext")]
     public class HTMLEncodingDecodingActivity : ActivityInfo
     {
         public override void DescribeStep(DescribeStepArgs args)

@@ -4,11 +4,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
     using AutoMate.Resources.Plugins.Text;
     using AutoMate.Plugins.Text.Actions;
     using AutoMate.Plugins;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Versioning;
     using System.Text;
 
-    [Activity(BinderType=typeof(InsertBinder), BelongsTo=typeof(TextAction), Id="insert", ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=0xf5828, KeywordsResource="KeywordsTextInsert", CategoryResource="CategoryNameText", LabelResource="ActivityLabelTextInsert", ResourceClass=typeof(R), TitleResource="ActivityTitleTextInsert"), LegacyActivity(ActionTag="AMTEXTINSERT")]
+    [Activity(BinderType=typeof(InsertBinder), BelongsTo=typeof(TextAction), Id="insert", ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=1005608, KeywordsResource="KeywordsTextInsert", CategoryResource="CategoryNameText", LabelResource="ActivityLabelTextInsert", ResourceClass=typeof(R), TitleResource="ActivityTitleTextInsert"), LegacyActivity(ActionTag="AMTEXTINSERT")]
     public class InsertActivity : ActivityInfo
     {
         public override void DescribeStep(DescribeStepArgs args)

@@ -4,12 +4,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
     using AutoMate.Resources.Plugins.Text;
     using AutoMate.Plugins.Text.Actions;
     using AutoMate.Plugins;
-    using System;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Versioning;
     using System.Text;
 
-    [Activity(BinderType=typeof(LoopTextListBinder), Id="list", Type=ActivityType.Container, ExpandRuntimeAttributes=false), LegacyActivity(Selector="type"), ActivityMetadata(HelpId=0xf50bc, KeywordsResource="KeywordsLoopTextList", LabelResource="LabelLoopTextList", ResourceClass=typeof(R), TitleResource="TitleLoopTextList", CategoryResource="CategoryLoop")]
+    [Activity(BinderType=typeof(LoopTextListBinder), Id="list", Type=ActivityType.Container, ExpandRuntimeAttributes=false), LegacyActivity(Selector="type"), ActivityMetadata(HelpId=1003708, KeywordsResource="KeywordsLoopTextList", LabelResource="LabelLoopTextList", ResourceClass=typeof(R), TitleResource="TitleLoopTextList", CategoryResource="CategoryLoop")]
     public class LoopTextListActivity : ActivityInfo
     {
         public override void DescribeStep(DescribeStepArgs args)
@@ -17,9 +14,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
             LoopTextListBinder binder = args.Binder as LoopTextListBinder;
             StringBuilder builder = args.Builder;
             builder.Append(string.Format(R.ActivitySDTextLoopListTextStringFormat, binder.ContentText, binder.ResultVariable));
-            if (binder.Delimiter != default(AutoMate.Plugins.Text.Actions.DelimiterType))
+            if (binder.Delimiter != DelimiterType.Comma)
             {
-                if (binder.Delimiter == AutoMate.Plugins.Text.Actions.DelimiterType.CustomDelimiter)
+                if (binder.Delimiter == DelimiterType.CustomDelimiter)
                 {
                     builder.Append(" " + string.Format(R.ActivitySDTextLoopListTextDelimiterStringFormat, "\"" + binder.CustomDelimiter + "\""));
                 }
@@ -30,11 +27,11 @@ namespace AutoMate.Plugins.Text.Activities.Text
             }
             switch (binder.SortOrder)
             {
-                case AutoMate.Plugins.Text.Actions.LoopSort.Ascending:
+                case LoopSort.Ascending:
                     builder.Append(" " + R.ActivitySDTextLoopListTextAscending);
                     break;
 
-                case AutoMate.Plugins.Text.Actions.LoopSort.Descending:
+                case LoopSort.Descending:
                     builder.Append(" " + R.ActivitySDTextLoopListTextDescending);
                     break;
             }

@@ -4,12 +4,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
     using AutoMate.Resources.Plugins.Text;
     using AutoMate.Plugins.Text.Actions;
     using AutoMate.Plugins;
-    using System;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Versioning;
     using System.Text;
 
-    [Activity(BinderType=typeof(PathBinder), BelongsTo=typeof(TextAction), Id="path", ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=0xf5825, KeywordsResource="KeywordsTextPath", CategoryResource="CategoryFormat", LabelResource="ActivityLabelTextPath", ResourceClass=typeof(R), TitleResource="ActivityTitleTextPath")]
+    [Activity(BinderType=typeof(PathBinder), BelongsTo=typeof(TextAction), Id="path", ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=1005605, KeywordsResource="KeywordsTextPath", CategoryResource="CategoryFormat", LabelResource="ActivityLabelTextPath", ResourceClass=typeof(R), TitleResource="ActivityTitleTextPath")]
     public class PathActivity : ActivityInfo
     {
         public override void DescribeStep(DescribeStepArgs args)

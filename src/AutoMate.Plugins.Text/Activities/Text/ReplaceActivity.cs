@@ -4,11 +4,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
     using AutoMate.Resources.Plugins.Text;
     using AutoMate.Plugins.Text.Actions;
     using AutoMate.Plugins;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Versioning;
     using System.Text;
 
-    [Activity(BinderType=typeof(ReplaceBinder), BelongsTo=typeof(TextAction), Id="replace", ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=0x167, KeywordsResource="KeywordsTextReplace", CategoryResource="CategoryNameText", LabelResource="ActivityLabelTextReplace", ResourceClass=typeof(R), TitleResource="ActivityTitleTextReplace"), LegacyActivity(ActionTag="AMREPLACE")]
+    [Activity(BinderType=typeof(ReplaceBinder), BelongsTo=typeof(TextAction), Id="replace", ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=359, KeywordsResource="KeywordsTextReplace", CategoryResource="CategoryNameText", LabelResource="ActivityLabelTextReplace", ResourceClass=typeof(R), TitleResource="ActivityTitleTextReplace"), LegacyActivity(ActionTag="AMREPLACE")]
     public class ReplaceActivity : ActivityInfo
     {
         public override void DescribeStep(DescribeStepArgs args)
@@ -21,7 +19,7 @@ namespace AutoMate.Plugins.Text.Activities.Text
             }
             else
             {
-                builder.Append(string.Format(R.ActivitySDTextReplaceText, new object[] { binder.FindText, binder.ContentText, binder.ReplaceText, binder.ResultVariable }));
+                builder.Append(string.Format(R.ActivitySDTextReplaceText, binder.FindText, binder.ContentText, binder.ReplaceText, binder.ResultVariable));
             }
             if (binder.IsRegularExpression)
             {

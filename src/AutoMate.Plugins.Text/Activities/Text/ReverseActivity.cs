@@ -4,11 +4,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
     using AutoMate.Resources.Plugins.Text;
     using AutoMate.Plugins.Text.Actions;
     using AutoMate.Plugins;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Versioning;
     using System.Text;
 
-    [Activity(BinderType=typeof(ReverseBinder), BelongsTo=typeof(TextAction), Id="Reverse", ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=0xf582b, KeywordsResource="KeywordsTextReverse", CategoryResource="CategoryNameText", LabelResource="ActivityLabelTextReverse", ResourceClass=typeof(R), TitleResource="ActivityTitleTextReverse")]
+    [Activity(BinderType=typeof(ReverseBinder), BelongsTo=typeof(TextAction), Id="Reverse", ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=1005611, KeywordsResource="KeywordsTextReverse", CategoryResource="CategoryNameText", LabelResource="ActivityLabelTextReverse", ResourceClass=typeof(R), TitleResource="ActivityTitleTextReverse")]
     public class ReverseActivity : ActivityInfo
     {
         public override void DescribeStep(DescribeStepArgs args)

@@ -4,11 +4,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
     using AutoMate.Resources.Plugins.Text;
     using AutoMate.Plugins.Text.Actions;
     using AutoMate.Plugins;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Versioning;
     using System.Text;
 
-    [Activity(BinderType=typeof(TrimBinder), BelongsTo=typeof(TextAction), Id="trim", ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=0xf582c, KeywordsResource="KeywordsTextTrim", CategoryResource="CategoryNameText", LabelResource="ActivityLabelTextTrim", ResourceClass=typeof(R), TitleResource="ActivityTitleTextTrim"), LegacyActivity(ActionTag="AMTEXTREMOVE")]
+    [Activity(BinderType=typeof(TrimBinder), BelongsTo=typeof(TextAction), Id="trim", ExpandRuntimeAttributes=false), ActivityMetadata(HelpId=1005612, KeywordsResource="KeywordsTextTrim", CategoryResource="CategoryNameText", LabelResource="ActivityLabelTextTrim", ResourceClass=typeof(R), TitleResource="ActivityTitleTextTrim"), LegacyActivity(ActionTag="AMTEXTREMOVE")]
     public class TrimActivity : ActivityInfo
     {
         public override void DescribeStep(DescribeStepArgs args)

@@ -4,12 +4,9 @@ namespace AutoMate.Plugins.Text.Activities.Text
     using AutoMate.Resources.Plugins.Text;
     using AutoMate.Plugins.Text.Actions;
     using AutoMate.Plugins;
-    using System;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.Versioning;
     using System.Text;
 
-    [Activity(BinderType=typeof(URLEncodeDecodeBinder), BelongsTo=typeof(TextAction), Id="url_encode_decode", EvaluateDefaultAttribute=false, DefaultAttribute="TEXT"), ActivityMetadata(HelpId=0xf582d, KeywordsResource="KeywordsTextURLEncodingDecoding", CategoryResource="CategoryEncodeDecode", LabelResource="ActivityLabelURLEncodingDecoding", ResourceClass=typeof(R), TitleResource="ActivityTitleURLEncodingDecoding"), LegacyActivity(ActionTag="amwebtext")]
+    [Activity(BinderType=typeof(URLEncodeDecodeBinder), BelongsTo=typeof(TextAction), Id="url_encode_decode", EvaluateDefaultAttribute=false, DefaultAttribute="TEXT"), ActivityMetadata(HelpId=1005613, KeywordsResource="KeywordsTextURLEncodingDecoding", CategoryResource="CategoryEncodeDecode", LabelResource="ActivityLabelURLEncodingDecoding", ResourceClass=typeof(R), TitleResource="ActivityTitleURLEncodingDecoding"), LegacyActivity(ActionTag="amwebtext")]
     public class URLEncodingDecodingActivity : ActivityInfo
     {
         public override void DescribeStep(DescribeStepArgs args)
