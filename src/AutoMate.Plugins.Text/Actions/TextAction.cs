@@ -90,7 +90,7 @@ namespace AutoMate.Plugins.Text.Actions
             StringBuilder sbNewString = new StringBuilder(strTagline);
 
             // Plug-in versions before AM 10.3
-            bool isVersion10_1 = MajorVersion > 0 && ((MajorVersion < 10) || (MajorVersion == 10 && MinorVersion < 3));
+            bool isBeforeVersion10_3 = MajorVersion > 0 && ((MajorVersion < 10) || (MajorVersion == 10 && MinorVersion < 3));
 
             if (strTagline.Contains("AMWEBTEXT"))
             {
@@ -170,7 +170,7 @@ namespace AutoMate.Plugins.Text.Actions
                         string strDateFormat = GetAttributeValue(node, Parameters.ParamDateTimeFormat);
                         if (!string.IsNullOrEmpty(strDateFormat))
                         {
-                            StringBuilder sbVal = new StringBuilder(GetReplacementString(strDateFormat, is12HrFormat, isVersion10_1));
+                            StringBuilder sbVal = new StringBuilder(GetReplacementString(strDateFormat, is12HrFormat, isBeforeVersion10_3));
 
                             if (includeAmPm && !sbVal.ToString().Contains("tt"))
                             {
@@ -199,7 +199,7 @@ namespace AutoMate.Plugins.Text.Actions
                         if (!string.IsNullOrEmpty(strSpecifiedFormat))
                         {
                             // Expand out any shorthand, forcing 24-hour notation
-                            string strNewFormat = GetReplacementString(strSpecifiedFormat, false, isVersion10_1, true);
+                            string strNewFormat = GetReplacementString(strSpecifiedFormat, false, isBeforeVersion10_3, true);
 
                             // Replace the old specified format with a new one
                             sbNewString.Replace(

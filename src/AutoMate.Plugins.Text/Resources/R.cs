@@ -118,7 +118,7 @@ namespace AutoMate.Resources.Plugins.Text
         public const string ActivitySDTextInsertTextPositionStringFormat = "Insert \"{0}\" into \"{1}\" at position {2}";
 
         // Replace: {0} what is found, {1} the text, {2} the replacement, then the result variable
-        public const string ReplaceTextWithnothing_f = "Remove \"{0}\" from \"{1}\" and store the result in variable {2}";
+        public const string ActivitySDTextReplaceWithNothingStringFormat = "Remove \"{0}\" from \"{1}\" and store the result in variable {2}";
         public const string ActivitySDTextReplaceText = "Replace \"{0}\" in \"{1}\" with \"{2}\" and store the result in variable {3}";
         public const string ActivitySDTextReplaceIndexStringFormat = "starting at occurrence {0}";
         public const string ActivitySDTextReplaceMaxStringFormat = "replacing at most {0} matches";
@@ -160,10 +160,10 @@ namespace AutoMate.Resources.Plugins.Text
         public const string ActivitySDTextFormatDateTimeSecondStringFormat = "adjusted by {0} seconds";
 
         // URL, HTML and Base64: {0} the text, {1} the result variable (Base64: the encoding)
-        public const string ActivitySDTextEncodingURLtringFormat = "URL encode \"{0}\" and store the result in variable {1}";
-        public const string ActivitySDTextDEcodingURLtringFormat = "URL decode \"{0}\" and store the result in variable {1}";
+        public const string ActivitySDTextEncodingURLStringFormat = "URL encode \"{0}\" and store the result in variable {1}";
+        public const string ActivitySDTextDecodingURLStringFormat = "URL decode \"{0}\" and store the result in variable {1}";
         public const string ActivitySDTextEncodingHTMLStringFormat = "HTML encode \"{0}\" and store the result in variable {1}";
-        public const string ActivitySDTextDEcodingHTMLStringFormat = "HTML decode \"{0}\" and store the result in variable {1}";
+        public const string ActivitySDTextDecodingHTMLStringFormat = "HTML decode \"{0}\" and store the result in variable {1}";
         public const string ActivitySDTextEncoding64EncodeStringFormat = "Base64 encode \"{0}\" as {1}";
         public const string ActivitySDTextEncoding64DecodeStringFormat = "Base64 decode \"{0}\" as {1}";
 
@@ -173,10 +173,10 @@ namespace AutoMate.Resources.Plugins.Text
         public const string ActivitySDTextContainsTextRegexStringFormat = "If \"{0}\" contains a match for the regular expression \"{1}\"{2}";
         public const string ActivitySDTextContainsTextNotStringFormat = "If \"{0}\" does not contain \"{1}\"{2}";
         public const string ActivitySDTextContainsTextNotRegexStringFormat = "If \"{0}\" does not contain a match for the regular expression \"{1}\"{2}";
-        public const string ActivitySDTextstartTextNotStringFormat = "If \"{0}\" starts with \"{1}\"{2}";
-        public const string ActivitySDTextstartTextNotRegexStringFormat = "If \"{0}\" starts with a match for the regular expression \"{1}\"{2}";
-        public const string ActivitySDTextEndTextNotStringFormat = "If \"{0}\" ends with \"{1}\"{2}";
-        public const string ActivitySDTextendTextNotRegexStringFormat = "If \"{0}\" ends with a match for the regular expression \"{1}\"{2}";
+        public const string ActivitySDTextStartTextStringFormat = "If \"{0}\" starts with \"{1}\"{2}";
+        public const string ActivitySDTextStartTextRegexStringFormat = "If \"{0}\" starts with a match for the regular expression \"{1}\"{2}";
+        public const string ActivitySDTextEndTextStringFormat = "If \"{0}\" ends with \"{1}\"{2}";
+        public const string ActivitySDTextEndTextRegexStringFormat = "If \"{0}\" ends with a match for the regular expression \"{1}\"{2}";
 
         // Loop text list: {0} the list, {1} the variable; then the delimiter and the order
         public const string ActivitySDTextLoopListTextStringFormat = "Loop through the items of \"{0}\", storing each in variable {1}";

@@ -34,22 +34,22 @@ namespace AutoMate.Plugins.Text.Activities.Text
                 case TextSearch.Start:
                     if (binder.IsRegularExpression)
                     {
-                        builder.Append(string.Format(R.ActivitySDTextstartTextNotRegexStringFormat, binder.ContentText, binder.SearchText, str));
+                        builder.Append(string.Format(R.ActivitySDTextStartTextRegexStringFormat, binder.ContentText, binder.SearchText, str));
                     }
                     else
                     {
-                        builder.Append(string.Format(R.ActivitySDTextstartTextNotStringFormat, binder.ContentText, binder.SearchText, str));
+                        builder.Append(string.Format(R.ActivitySDTextStartTextStringFormat, binder.ContentText, binder.SearchText, str));
                     }
                     break;
 
                 case TextSearch.End:
                     if (binder.IsRegularExpression)
                     {
-                        builder.Append(string.Format(R.ActivitySDTextendTextNotRegexStringFormat, binder.ContentText, binder.SearchText, str));
+                        builder.Append(string.Format(R.ActivitySDTextEndTextRegexStringFormat, binder.ContentText, binder.SearchText, str));
                     }
                     else
                     {
-                        builder.Append(string.Format(R.ActivitySDTextEndTextNotStringFormat, binder.ContentText, binder.SearchText, str));
+                        builder.Append(string.Format(R.ActivitySDTextEndTextStringFormat, binder.ContentText, binder.SearchText, str));
                     }
                     break;
 

@@ -16,7 +16,7 @@ namespace AutoMate.Plugins.Text.Activities.Text
             switch (binder.Action)
             {
                 case EncodingAction.Decode:
-                    builder.Append(string.Format(R.ActivitySDTextDEcodingHTMLStringFormat, binder.ContentText, binder.ResultVariable));
+                    builder.Append(string.Format(R.ActivitySDTextDecodingHTMLStringFormat, binder.ContentText, binder.ResultVariable));
                     break;
 
                 default:

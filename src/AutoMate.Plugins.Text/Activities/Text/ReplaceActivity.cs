@@ -15,7 +15,7 @@ namespace AutoMate.Plugins.Text.Activities.Text
             StringBuilder builder = args.Builder;
             if (string.IsNullOrEmpty(binder.ReplaceText))
             {
-                builder.Append(string.Format(R.ReplaceTextWithnothing_f, binder.FindText, binder.ContentText, binder.ResultVariable));
+                builder.Append(string.Format(R.ActivitySDTextReplaceWithNothingStringFormat, binder.FindText, binder.ContentText, binder.ResultVariable));
             }
             else
             {

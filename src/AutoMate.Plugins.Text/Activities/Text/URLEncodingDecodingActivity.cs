@@ -15,11 +15,11 @@ namespace AutoMate.Plugins.Text.Activities.Text
             StringBuilder builder = args.Builder;
             if (binder.Action == EncodingAction.Decode)
             {
-                builder.Append(string.Format(R.ActivitySDTextDEcodingURLtringFormat, binder.ContentText, binder.ResultVariable));
+                builder.Append(string.Format(R.ActivitySDTextDecodingURLStringFormat, binder.ContentText, binder.ResultVariable));
             }
             else
             {
-                builder.Append(string.Format(R.ActivitySDTextEncodingURLtringFormat, binder.ContentText, binder.ResultVariable));
+                builder.Append(string.Format(R.ActivitySDTextEncodingURLStringFormat, binder.ContentText, binder.ResultVariable));
             }
         }
     }
