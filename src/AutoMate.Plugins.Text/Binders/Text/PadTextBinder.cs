@@ -110,8 +110,6 @@ namespace AutoMate.Plugins.Text.Binders.Text
             PadType = p.GetEnum("PADTYPE", PadType.SpecificLength);
             ResultVariable = p.GetString("RESULTVARIABLE");
             PadString = p.GetString("PADDINGCHAR");
-            PadAmount = p.GetString("AMOUNT");
-            PadAmount = p.GetString("LENGTH");
             if (PadType != PadType.SpecificLength)
             {
                 PadAmount = p.GetString("AMOUNT");

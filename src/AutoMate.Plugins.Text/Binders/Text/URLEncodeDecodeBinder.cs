@@ -59,12 +59,9 @@ namespace AutoMate.Plugins.Text.Binders.Text
         {
             if (string.IsNullOrWhiteSpace(value))
             {
-                string RequiredName = string.Format("Param{0}", name);
+                var field = typeof(HTMLEncodeDecodeBinder).GetField(string.Format("Param{0}", name), System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
 
-                var type = typeof(HTMLEncodeDecodeBinder);
-                var field = type.GetField(RequiredName, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-
-                throw new MissingRequiredParameterException(field.GetValue(field.Name).ToString());
+                throw new MissingRequiredParameterException(field.GetValue(null).ToString());
             }
 
             return value;
@@ -99,8 +96,7 @@ namespace AutoMate.Plugins.Text.Binders.Text
             base.Load(p, context);
 
             Action = p.GetEnum<EncodingAction>("ACTION", EncodingAction.Encode);
-            string loadText = p.GetString("TEXT");
-            ContentText = loadText;
+            ContentText = p.GetString("TEXT");
 
             //Legacy params
             if(p.Has("RESULT"))

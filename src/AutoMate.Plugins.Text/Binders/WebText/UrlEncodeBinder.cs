@@ -34,12 +34,9 @@ namespace AutoMate.Plugins.Text.Binders.WebText
         {
             if (string.IsNullOrWhiteSpace(value))
             {
-                string RequiredName = string.Format("Param{0}", name);
+                var field = typeof(HtmlDecodeBinder).GetField(string.Format("Param{0}", name), System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
 
-                var type = typeof(HtmlDecodeBinder);
-                var field = type.GetField(RequiredName, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-
-                throw new MissingRequiredParameterException(field.GetValue(field.Name).ToString());
+                throw new MissingRequiredParameterException(field.GetValue(null).ToString());
             }
 
             return value;
