@@ -22,7 +22,7 @@ namespace AutoMate.Plugins.Text.Activities.Text
             {
                 builder.Append(" " + R.ActivitySDTextCommonUseCase);
             }
-            if (binder.StartInstance != "1")
+            if (binder.StartInstance != Parameters.Default_FindStartInstance)
             {
                 builder.Append(" " + string.Format(R.ActivitySDTextFindStartStringFormat, binder.StartInstance));
             }

@@ -39,27 +39,27 @@ namespace AutoMate.Plugins.Text.Activities.Text
                     break;
             }
             builder.Append(" " + string.Format(R.ActivitySDTextFormatVariableFormat, binder.ResultVariable));
-            if (binder.AdjustYear != "0")
+            if (binder.AdjustYear != Parameters.Default_DateTimeAdjust)
             {
                 builder.Append(" " + string.Format(R.ActivitySDTextFormatDateTimeYearStringFormat, binder.AdjustYear));
             }
-            if (binder.AdjustMonth != "0")
+            if (binder.AdjustMonth != Parameters.Default_DateTimeAdjust)
             {
                 builder.Append(" " + string.Format(R.ActivitySDTextFormatDateTimeMonthStringFormat, binder.AdjustMonth));
             }
-            if (binder.AdjustDay != "0")
+            if (binder.AdjustDay != Parameters.Default_DateTimeAdjust)
             {
                 builder.Append(" " + string.Format(R.ActivitySDTextFormatDateTimeDateStringFormat, binder.AdjustDay));
             }
-            if (binder.AdjustHour != "0")
+            if (binder.AdjustHour != Parameters.Default_DateTimeAdjust)
             {
                 builder.Append(" " + string.Format(R.ActivitySDTextFormatDateTimeHourStringFormat, binder.AdjustHour));
             }
-            if (binder.AdjustMinute != "0")
+            if (binder.AdjustMinute != Parameters.Default_DateTimeAdjust)
             {
                 builder.Append(" " + string.Format(R.ActivitySDTextFormatDateTimeMinuteStringFormat, binder.AdjustMinute));
             }
-            if (binder.AdjustSecond != "0")
+            if (binder.AdjustSecond != Parameters.Default_DateTimeAdjust)
             {
                 builder.Append(" " + string.Format(R.ActivitySDTextFormatDateTimeSecondStringFormat, binder.AdjustSecond));
             }

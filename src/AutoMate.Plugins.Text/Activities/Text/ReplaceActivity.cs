@@ -29,7 +29,7 @@ namespace AutoMate.Plugins.Text.Activities.Text
             {
                 builder.Append(" " + R.ActivitySDTextCommonUseCase);
             }
-            if (binder.StartInstance != "1")
+            if (binder.StartInstance != Parameters.Default_ReplaceStartInstance)
             {
                 builder.Append(" " + string.Format(R.ActivitySDTextReplaceIndexStringFormat, binder.StartInstance));
             }

@@ -135,7 +135,7 @@ namespace AutoMate.Plugins.Text.Binders.Text
             FirstIndexVariable = p.GetString("RESULTVARIABLE");
             IsRegularExpression = p.GetBoolean("USERE");
             IsCaseSensitive = p.GetBoolean("USECASE");
-            StartInstance = p.GetString("INDEX", "1");
+            StartInstance = p.GetString("INDEX", Parameters.Default_FindStartInstance);
             FoundTextVariable = p.GetString("FOUNDTEXTVARIABLE");
             CountVariable = p.GetString("TOTALMATCHESVARIABLE");
         }
@@ -148,7 +148,7 @@ namespace AutoMate.Plugins.Text.Binders.Text
             p.Set("RESULTVARIABLE", FirstIndexVariable, false);
             p.Set("USERE", IsRegularExpression, false);
             p.Set("USECASE", IsCaseSensitive, false);
-            if (StartInstance != "1")
+            if (StartInstance != Parameters.Default_FindStartInstance)
             {
                 p.Set("INDEX", StartInstance, false);
             }

@@ -260,12 +260,12 @@ namespace AutoMate.Plugins.Text.Binders.Text
             SpecifiedFormat = p.GetString("SPECIFIEDFORMAT", "MM/d/yyyy H:mm:ss");
             PromptMessage = p.GetString("PROMPTMESSAGE", true);
             PromptContext = p.GetEnum("PROMPTTYPE", DateTimePrompt.Both);
-            AdjustYear = p.GetString("ADJUSTYEAR", "0");
-            AdjustMonth = p.GetString("ADJUSTMONTH", "0");
-            AdjustDay = p.GetString("ADJUSTDAY", "0");
-            AdjustHour = p.GetString("ADJUSTHOUR", "0");
-            AdjustMinute = p.GetString("ADJUSTMINUTE", "0");
-            AdjustSecond = p.GetString("ADJUSTSECOND", "0");
+            AdjustYear = p.GetString("ADJUSTYEAR", Parameters.Default_DateTimeAdjust);
+            AdjustMonth = p.GetString("ADJUSTMONTH", Parameters.Default_DateTimeAdjust);
+            AdjustDay = p.GetString("ADJUSTDAY", Parameters.Default_DateTimeAdjust);
+            AdjustHour = p.GetString("ADJUSTHOUR", Parameters.Default_DateTimeAdjust);
+            AdjustMinute = p.GetString("ADJUSTMINUTE", Parameters.Default_DateTimeAdjust);
+            AdjustSecond = p.GetString("ADJUSTSECOND", Parameters.Default_DateTimeAdjust);
         }
 
         public override void Save(AmlParam p, IContext context)
@@ -291,32 +291,32 @@ namespace AutoMate.Plugins.Text.Binders.Text
                     break;
             }
 
-            if (AdjustYear != "0")
+            if (AdjustYear != Parameters.Default_DateTimeAdjust)
             {
                 p.Set("ADJUSTYEAR", AdjustYear);
             }
 
-            if (AdjustMonth != "0")
+            if (AdjustMonth != Parameters.Default_DateTimeAdjust)
             {
                 p.Set("ADJUSTMONTH", AdjustMonth);
             }
 
-            if (AdjustDay != "0")
+            if (AdjustDay != Parameters.Default_DateTimeAdjust)
             {
                 p.Set("ADJUSTDAY", AdjustDay);
             }
 
-            if (AdjustHour != "0")
+            if (AdjustHour != Parameters.Default_DateTimeAdjust)
             {
                 p.Set("ADJUSTHOUR", AdjustHour);
             }
 
-            if (AdjustMinute != "0")
+            if (AdjustMinute != Parameters.Default_DateTimeAdjust)
             {
                 p.Set("ADJUSTMINUTE", AdjustMinute);
             }
 
-            if (AdjustSecond != "0")
+            if (AdjustSecond != Parameters.Default_DateTimeAdjust)
             {
                 p.Set("ADJUSTSECOND", AdjustSecond);
             }

@@ -1,5 +1,6 @@
 using System;
 using AutoMate.Common.ExceptionHandling.Exceptions;
+using AutoMate.Plugins.Text.Actions;
 
 namespace AutoMate.Plugins.Text.Binders.Text
 {
@@ -155,7 +156,7 @@ namespace AutoMate.Plugins.Text.Binders.Text
             ResultVariable = p.GetString("RESULTVARIABLE");
             IsRegularExpression = p.GetBoolean("USERE");
             IsCaseSensitive = p.GetBoolean("USECASE");
-            StartInstance = p.GetString("INDEX", "1");
+            StartInstance = p.GetString("INDEX", Parameters.Default_ReplaceStartInstance);
             MaxReplacements = p.GetString("MAXMATCHES");
             CountVariable = p.GetString("TOTALMATCHESVARIABLE");
         }
@@ -169,7 +170,7 @@ namespace AutoMate.Plugins.Text.Binders.Text
             p.Set("RESULTVARIABLE", ResultVariable);
             p.Set("USERE", IsRegularExpression, false);
             p.Set("USECASE", IsCaseSensitive, false);
-            if (StartInstance != "1")
+            if (StartInstance != Parameters.Default_ReplaceStartInstance)
             {
                 p.Set("INDEX", StartInstance, false);
             }
