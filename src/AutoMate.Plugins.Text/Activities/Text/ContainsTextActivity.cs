@@ -13,54 +13,54 @@ namespace AutoMate.Plugins.Text.Activities.Text
         {
             ContainsTextBinder binder = args.Binder as ContainsTextBinder;
             StringBuilder builder = args.Builder;
-            string str = string.Empty;
+            string caseSensitiveText = string.Empty;
             if (binder.IsCaseSensitive)
             {
-                str = " " + R.ActivitySDTextContainsTextCaseSensitive;
+                caseSensitiveText = " " + R.ActivitySDTextContainsTextCaseSensitive;
             }
             switch (binder.Action)
             {
                 case TextSearch.NotContains:
                     if (!binder.IsRegularExpression)
                     {
-                        builder.Append(string.Format(R.ActivitySDTextContainsTextNotStringFormat, binder.ContentText, binder.SearchText, str));
+                        builder.Append(string.Format(R.ActivitySDTextContainsTextNotStringFormat, binder.ContentText, binder.SearchText, caseSensitiveText));
                     }
                     else
                     {
-                        builder.Append(string.Format(R.ActivitySDTextContainsTextNotRegexStringFormat, binder.ContentText, binder.SearchText, str));
+                        builder.Append(string.Format(R.ActivitySDTextContainsTextNotRegexStringFormat, binder.ContentText, binder.SearchText, caseSensitiveText));
                     }
                     break;
 
                 case TextSearch.Start:
                     if (binder.IsRegularExpression)
                     {
-                        builder.Append(string.Format(R.ActivitySDTextStartTextRegexStringFormat, binder.ContentText, binder.SearchText, str));
+                        builder.Append(string.Format(R.ActivitySDTextStartTextRegexStringFormat, binder.ContentText, binder.SearchText, caseSensitiveText));
                     }
                     else
                     {
-                        builder.Append(string.Format(R.ActivitySDTextStartTextStringFormat, binder.ContentText, binder.SearchText, str));
+                        builder.Append(string.Format(R.ActivitySDTextStartTextStringFormat, binder.ContentText, binder.SearchText, caseSensitiveText));
                     }
                     break;
 
                 case TextSearch.End:
                     if (binder.IsRegularExpression)
                     {
-                        builder.Append(string.Format(R.ActivitySDTextEndTextRegexStringFormat, binder.ContentText, binder.SearchText, str));
+                        builder.Append(string.Format(R.ActivitySDTextEndTextRegexStringFormat, binder.ContentText, binder.SearchText, caseSensitiveText));
                     }
                     else
                     {
-                        builder.Append(string.Format(R.ActivitySDTextEndTextStringFormat, binder.ContentText, binder.SearchText, str));
+                        builder.Append(string.Format(R.ActivitySDTextEndTextStringFormat, binder.ContentText, binder.SearchText, caseSensitiveText));
                     }
                     break;
 
                 default:
                     if (!binder.IsRegularExpression)
                     {
-                        builder.Append(string.Format(R.ActivitySDTextContainsTextStringFormat, binder.ContentText, binder.SearchText, str));
+                        builder.Append(string.Format(R.ActivitySDTextContainsTextStringFormat, binder.ContentText, binder.SearchText, caseSensitiveText));
                     }
                     else
                     {
-                        builder.Append(string.Format(R.ActivitySDTextContainsTextRegexStringFormat, binder.ContentText, binder.SearchText, str));
+                        builder.Append(string.Format(R.ActivitySDTextContainsTextRegexStringFormat, binder.ContentText, binder.SearchText, caseSensitiveText));
                     }
                     break;
             }
